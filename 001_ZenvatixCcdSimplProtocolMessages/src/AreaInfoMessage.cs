@@ -1,0 +1,38 @@
+/*
+ * One area entry of a SecurityInfoMessage (field 3). No line reads or sets a member of an area, so
+ * it has no fields of its own: it sizes and writes nothing and skips every field it reads. An
+ * area still goes out as an empty nested message, so areas keep their count and order.
+ */
+using Zenvatix.ProtobufLight;
+
+namespace Zenvatix.Ccd.SimplProtocol.Messages
+{
+	public class AreaInfoMessage : MessageBase
+	{
+		/// <summary>
+		/// An area is only sent nested in a SecurityInfoMessage, never under a key of its own.
+		/// </summary>
+		public override int MessageFieldKey
+		{
+			get { return 0; }
+		}
+
+		public override int CalculateSize()
+		{
+			return 0;
+		}
+
+		public override void MergeFrom(ProtobufInput input, int length)
+		{
+			int endMessagePosition = input.MessagePosition + length;
+			while (input.MessagePosition < endMessagePosition && input.ReadTag() != 0)
+			{
+				input.ConsumeUnknownField();
+			}
+		}
+
+		public override void WriteTo(ProtobufOutput output)
+		{
+		}
+	}
+}
