@@ -8,6 +8,7 @@ using Crestron.SimplSharp;
 using System;
 using System.Collections.Generic;
 using Zenvatix.Ccd.SimplProtocol.Enums;
+using Zenvatix.ProtobufLight;
 
 namespace Zenvatix.Ccd.SimplHost
 {
@@ -65,6 +66,14 @@ namespace Zenvatix.Ccd.SimplHost
         internal virtual bool IsMasterEndpoint()
         {
             return false;
+        }
+
+        /// <summary>
+        /// The properties the endpoint manager hands the core on registration; none by default.
+        /// </summary>
+        internal virtual MessageBase GetInfoMessage()
+        {
+            return null;
         }
 
         /// <summary>

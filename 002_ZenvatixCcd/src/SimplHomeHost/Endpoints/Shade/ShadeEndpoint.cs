@@ -1,6 +1,7 @@
 /*
  * Tracks one motorised shade and relays its state both ways. SIMPL+ calls the public ushort
- * methods. The Set methods only store capability settings. Each Update method stores its value
+ * methods. The Set methods only store capability settings; Initialise sends them to the core as a
+ * ShadeInfoMessage. Each Update method stores its value
  * through the matching internal setter and sends it at once on the object returned by
  * ultaCcd.M.f(): booleans through SendBinaryState and numbers through SendIntegerValue. In the
  * other direction, UpdateActionTrigger and UpdateIntegerValue map incoming indexes onto seven
@@ -8,6 +9,8 @@
  * set by Initialise in AEndpoint.
  */
 using Zenvatix.Ccd.SimplProtocol.Enums;
+using Zenvatix.Ccd.SimplProtocol.Messages;
+using Zenvatix.ProtobufLight;
 
 using Zenvatix.Ccd.SimplHome.Devices;
 
@@ -81,7 +84,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
 
         /// <summary>
         /// Step sizes, tilt support, fully-open tilt amount and reboot support are written only by
-        /// the public Set methods and are never sent.
+        /// the public Set methods and reach the core in the ShadeInfoMessage sent on Initialise.
         /// </summary>
         private uint positionStep;
 
@@ -151,6 +154,26 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         internal override bool IsMasterEndpoint()
         {
             return true;
+        }
+
+        /// <summary>
+        /// The capabilities stored by the Set methods, which the endpoint manager sends the core
+        /// when Initialise registers the endpoint.
+        /// </summary>
+        internal override MessageBase GetInfoMessage()
+        {
+            return new ShadeInfoMessage
+            {
+                Type = GetType(),
+                MovementDirection = GetMovementDirection(),
+                PositionStep = GetPositionStep(),
+                SupportsTilt = GetSupportsTilt(),
+                SupportsTiltAtAnyPosition = GetSupportsTiltAtAnyPosition(),
+                TiltPositionStep = GetTiltPositionStep(),
+                TiltAmountStep = GetTiltAmountStep(),
+                FullyOpenTiltAmount = GetFullyOpenTiltAmount(),
+                SupportsReboot = GetSupportsReboot()
+            };
         }
 
         /// <summary>

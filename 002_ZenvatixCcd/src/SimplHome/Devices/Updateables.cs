@@ -1,0 +1,31 @@
+/*
+ * What an endpoint implements to take the core's commands of each kind; the endpoint manager
+ * hands each command to the endpoint it names through these.
+ */
+namespace Zenvatix.Ccd.SimplHome.Devices
+{
+    public interface IActionUpdateable
+    {
+        void UpdateActionTrigger(uint index);
+    }
+
+    public interface IIntegerUpdateable
+    {
+        void UpdateIntegerValue(uint index, uint value);
+    }
+
+    public interface IBinaryUpdateable
+    {
+        void UpdateBinaryState(uint index, bool state);
+    }
+
+    public interface IIndexedIntegerUpdateable
+    {
+        void UpdateIndexedIntegerValue(uint cmdIndex, uint index, uint value);
+    }
+
+    public interface IStringUpdateable
+    {
+        void UpdateStringValue(uint index, string value);
+    }
+}
