@@ -11,7 +11,7 @@ namespace Zenvatix.Ccd.SimplHost.Orphanages
 {
     public interface IChild
     {
-        string ParentIdRef { get; set; }
+        string ParentIdRef { get; }
 
         IEnumerable<Type> GoodParents { get; }
     }
