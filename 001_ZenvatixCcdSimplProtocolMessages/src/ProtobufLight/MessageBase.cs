@@ -77,7 +77,7 @@ namespace Zenvatix.ProtobufLight
 
 		protected static int BoolSize(int field, bool value, bool writeDefault = false)
 		{
-			return !value && !writeDefault ? 0 : VarintFieldSize(field, value ? 1UL : 0UL);
+			return UInt32Size(field, value ? 1u : 0u, writeDefault);
 		}
 
 		protected static int StringSize(int field, string value, bool writeDefault = false)
