@@ -1,9 +1,7 @@
 /*
- * Does the SIMPL+ runtime's part for one shade module, on the runtime's stand-in, with the home
- * core's stand-in as the endpoint manager's link. It starts the module with the slot=value
- * parameters given as arguments, creates a scene manager with two scenes and an NVX multiview
- * switcher as their modules would, prints every value the module writes to an output, and runs
- * the commands read from standard input until it ends. The README lists the commands.
+ * Does the SIMPL+ runtime's part for one shade module, with the home core's stand-in as the
+ * endpoint manager's link, beside a scene manager and an NVX switcher. The README lists the
+ * arguments and the commands read from standard input.
  */
 using System;
 using System.Collections.Generic;
@@ -96,36 +94,38 @@ void TryRun(string text, Action action)
 void Run(string command)
 {
     string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+    uint N(int i) => uint.Parse(words[i]);
+    ushort Id() => ushort.Parse(words[1]);
     switch (words.Length == 0 ? string.Empty : words[0])
     {
         case "":
             break;
         case "d":
-            module.m_DigitalInputList[uint.Parse(words[1])].Set(Bit(words[2]));
+            module.m_DigitalInputList[N(1)].Set(Bit(words[2]));
             break;
         case "a":
-            module.m_AnalogInputList[uint.Parse(words[1])].Set(ushort.Parse(words[2]));
+            module.m_AnalogInputList[N(1)].Set(ushort.Parse(words[2]));
             break;
         case "r":
-            module.m_AnalogInputList[uint.Parse(words[1])].Ramp(ushort.Parse(words[2]), uint.Parse(words[3]));
+            module.m_AnalogInputList[N(1)].Ramp(ushort.Parse(words[2]), N(3));
             break;
         case "s":
-            module.m_StringInputList[uint.Parse(words[1])].Set(command.Split(' ', 3)[2]);
+            module.m_StringInputList[N(1)].Set(command.Split(' ', 3)[2]);
             break;
         case "action":
-            manager.UpdateActionTrigger(ushort.Parse(words[1]), uint.Parse(words[2]));
+            manager.UpdateActionTrigger(Id(), N(2));
             break;
         case "integer":
-            manager.UpdateIntegerValue(ushort.Parse(words[1]), uint.Parse(words[2]), uint.Parse(words[3]));
+            manager.UpdateIntegerValue(Id(), N(2), N(3));
             break;
         case "binary":
-            manager.UpdateBinaryState(ushort.Parse(words[1]), uint.Parse(words[2]), Bit(words[3]));
+            manager.UpdateBinaryState(Id(), N(2), Bit(words[3]));
             break;
         case "indexed":
-            manager.UpdateIndexedIntegerValue(ushort.Parse(words[1]), uint.Parse(words[2]), uint.Parse(words[3]), uint.Parse(words[4]));
+            manager.UpdateIndexedIntegerValue(Id(), N(2), N(3), N(4));
             break;
         case "string":
-            manager.UpdateStringValue(ushort.Parse(words[1]), uint.Parse(words[2]), command.Split(' ', 4)[3]);
+            manager.UpdateStringValue(Id(), N(2), command.Split(' ', 4)[3]);
             break;
         case "scene" when words[2] == "on":
             scenes[words[1]].SetAsActivated();
@@ -138,7 +138,4 @@ void Run(string command)
     }
 }
 
-static bool Bit(string word)
-{
-    return word == "1" ? true : word == "0" ? false : throw new FormatException();
-}
+static bool Bit(string word) => word == "1" ? true : word == "0" ? false : throw new FormatException();

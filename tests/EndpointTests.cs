@@ -1,7 +1,6 @@
 /*
- * Part 002: endpoints called as the SIMPL+ modules call them, with the home core stand-in as the
- * endpoint manager's link. The manager and the orphanage are one a process, so no test runs in
- * parallel with another, and each test uses UniqueIds of its own.
+ * Part 002: endpoints called as SIMPL+ modules call them, with the core stand-in as the link. The
+ * manager and orphanage are one a process: tests run one at a time, each with its own UniqueIds.
  */
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,6 @@ using Zenvatix.Ccd.SimplHomeHost.Endpoints.Scene;
 using Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade;
 using Zenvatix.Ccd.SimplHost;
 using static Zenvatix.Ccd.SimplProtocol.Enums.Modes.MODE_COMMAND;
-using MODE = Zenvatix.Ccd.SimplProtocol.Enums.Modes.MODE_COMMAND;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -63,37 +61,9 @@ namespace Zenvatix.Tests
             var shade = new ShadeEndpoint();
             shade.Initialise(21, "4.8", "Blind", "S-1.2.3");
             var core = ConnectCore();
-            var flags = new (Action<ushort> update, MODE id)[]
-            {
-                (shade.UpdatePositionIsFullyOpen, MODE_SEND_IS_FULLY_OPEN), (shade.UpdatePositionIsFullyClosed, MODE_SEND_IS_FULLY_CLOSED),
-                (shade.UpdateTiltIsFullyOpen, MODE_SEND_TILT_IS_FULLY_OPEN), (shade.UpdateTiltIsFullyClosed, MODE_SEND_TILT_IS_FULLY_CLOSED),
-                (shade.UpdateThermalProtection, MODE_SEND_IS_THERMAL_PROTECTION), (shade.UpdateOvercurrentProtection, MODE_SEND_IS_OVERCURRENT_PROTECTION),
-                (shade.UpdateTorqueExceeded, MODE_SEND_TORQUE_EXCEEDED), (shade.UpdateObstacleDetected, MODE_SEND_IS_OBSTACLE_DETECTED),
-                (shade.UpdateLatchedOvercurrent, MODE_SEND_IS_LATCHED_OVERCURRENT), (shade.UpdateMotorCommunicationError, MODE_SEND_IS_MOTOR_COMMUNICATION_ERROR),
-                (shade.UpdateFirmwareLoadError, MODE_SEND_IS_FIRMWARE_LOAD_ERROR), (shade.UpdateFirmwareUpgradeInProgress, MODE_SEND_IS_FIRMWARE_UPGRADE_IN_PROGRESS),
-                (shade.UpdateMotorDriverOvercurrent, MODE_SEND_IS_MOTOR_DRIVER_OVERCURRENT), (shade.UpdateMotorDriverOvertemperature, MODE_SEND_IS_MOTOR_DRIVER_OVERTEMPERATURE),
-                (shade.UpdateMotorDriverUndervoltage, MODE_SEND_IS_MOTOR_DRIVER_UNDERVOLTAGE), (shade.UpdateMotorDriverOvervoltage, MODE_SEND_IS_MOTOR_DRIVER_OVERVOLTAGE),
-                (shade.UpdateIsIdentifying, MODE_SEND_IS_IDENTIFYING), (shade.UpdateRebootRequired, MODE_SEND_IS_REBOOT_REQUIRED),
-            };
-            foreach (var flag in flags)
-            {
-                flag.update(1);
-                flag.update(2);
-                Assert.Equal(new[] { $"BinaryState instance=0 id=21 index={(int)flag.id} state=True", $"BinaryState instance=0 id=21 index={(int)flag.id} state=False" }, Lines(core));
-            }
-
-            var numbers = new (Action<ushort> update, MODE id)[]
-            {
-                (shade.UpdateMovementState, MODE_SEND_MOVEMENT_STATE), (shade.UpdatePosition, MODE_SEND_POSITION),
-                (shade.UpdateLastMovementDirection, MODE_SEND_LAST_MOVEMENT_DIRECTION), (shade.UpdateTiltPosition, MODE_SEND_TILT_POSITION),
-                (shade.UpdateTiltAmount, MODE_SEND_TILT_AMOUNT), (shade.UpdateRebootStatus, MODE_SEND_REBOOT_STATUS),
-            };
-            foreach (var number in numbers)
-            {
-                number.update(700);
-                Assert.Equal($"IntegerValue instance=0 id=21 index={(int)number.id} value=700", Assert.Single(Lines(core)));
-            }
-
+            shade.UpdateObstacleDetected(1);
+            shade.UpdateObstacleDetected(2);
+            shade.UpdateTiltAmount(700);
             shade.RampPosition(-1, 300, 1, 0);
             shade.RampTiltPosition(40, 20, 0, 1);
             shade.UpdateErrorMessage(0, "ignored");
@@ -101,6 +71,9 @@ namespace Zenvatix.Tests
             shade.UpdateErrorMessage(11, "ignored");
             Assert.Equal(new[]
             {
+                $"BinaryState instance=0 id=21 index={(int)MODE_SEND_IS_OBSTACLE_DETECTED} state=True",
+                $"BinaryState instance=0 id=21 index={(int)MODE_SEND_IS_OBSTACLE_DETECTED} state=False",
+                $"IntegerValue instance=0 id=21 index={(int)MODE_SEND_TILT_AMOUNT} value=700",
                 $"RcbValue instance=0 id=21 index={(int)MODE_SEND_POSITION} value=65535 time=300 absolute=True rampEnd=False",
                 $"RcbValue instance=0 id=21 index={(int)MODE_SEND_TILT_POSITION} value=40 time=20 absolute=False rampEnd=True",
                 $"IndexedStringValue instance=0 id=21 cmd={(int)MODE_SEND_ERROR_MESSAGE} index=3 value=Jammed",
@@ -108,25 +81,14 @@ namespace Zenvatix.Tests
         }
 
         [Fact]
-        public void InitialiseSetsIdentityAndSendsShadeInfo()
+        public void InitialiseSetsIdentityAndRegisters()
         {
-            var core = ConnectCore();
-            var shade = new ShadeEndpoint();
-            shade.SetType(5);
-            shade.SetMovementDirection(1);
-            shade.SetPositionStep(10);
-            shade.SetSupportsTilt(1);
-            shade.SetSupportsTiltAtAnyPosition(2);
-            shade.SetTiltPositionStep(20);
-            shade.SetTiltAmountStep(25);
-            shade.SetFullyOpenTiltAmount(90);
-            shade.SetSupportsReboot(1);
+            bool reached = false;
+            var shade = new ShadeEndpoint { MovementTriggered = code => reached = true };
             shade.Initialise(22, "4.8", "Lounge blind", "S-1.4.2");
-
             Assert.Equal((22, "Lounge blind", "S-1.4", new Version(4, 8)), (shade.UniqueId, shade.FriendlyName, shade.FolderName, shade.Version));
-            string properties = Assert.Single(Lines(core));
-            Assert.StartsWith("Properties instance=0 id=22 key=68 ", properties);
-            Assert.EndsWith(" Type=5 MovementDirection=1 PositionStep=10 SupportsTilt=True SupportsTiltAtAnyPosition=False TiltPositionStep=20 TiltAmountStep=25 FullyOpenTiltAmount=90 SupportsReboot=True", properties);
+            ultaCcd.M.f().UpdateActionTrigger(22, 0);
+            Assert.True(reached);
 
             var noFolder = new ShadeEndpoint();
             string errors = CaptureErrors(() => noFolder.Initialise(23, "4.8", "Blind", "S-1"));

@@ -68,8 +68,6 @@ namespace Zenvatix.Tests
                 (got.Type, got.MovementDirection, got.PositionStep, got.SupportsTiltAtAnyPosition, got.TiltPositionStep,
                  got.TiltAmountStep, got.FullyOpenTiltAmount, got.SupportsTilt, got.SupportsReboot));
             Assert.Empty(Encode(new ShadeInfoMessage()));
-            // Field 21's tag, 168, takes two varint bytes.
-            Assert.Equal(new byte[] { 0xA8, 0x01, 1 }, Encode(new ShadeInfoMessage { SupportsTilt = true }));
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 /*
  * Part 003: the SIMPL+ shade module as the runtime's stand-in runs it, with the home core's
- * stand-in as the endpoint manager's link. Each test starts a module of its own with the same
- * parameters.
+ * stand-in as the endpoint manager's link. Start-up also checks that the shade's Set methods
+ * reach the core as a ShadeInfoMessage.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -30,7 +30,7 @@ namespace Zenvatix.Tests
             module.LogosSplusInitialize();
             module.LogosSimplSharpInitialize();
             ((StringParameter)module.m_ParameterList[11]).Value = "Lounge blind";
-            var numbers = new Dictionary<uint, ushort> { [10] = Id, [12] = 5, [13] = 1, [14] = 10, [15] = 1, [16] = 0, [17] = 20, [18] = 25, [19] = 90, [20] = 1 };
+            var numbers = new Dictionary<uint, ushort> { [10] = Id, [12] = 5, [13] = 1, [14] = 10, [15] = 1, [16] = 2, [17] = 20, [18] = 25, [19] = 90, [20] = 1 };
             foreach (var number in numbers)
             {
                 ((UShortParameter)module.m_ParameterList[number.Key]).Value = number.Value;
@@ -50,13 +50,13 @@ namespace Zenvatix.Tests
         public void DigitalFeedbackReachesTheCoreOnPushAndRelease()
         {
             EndpointTests.Lines(core);
-            // Digital input slot, then the MODE_COMMAND id its flag is sent under.
-            var flags = new uint[,] { { 0, 4 }, { 1, 5 }, { 2, 8 }, { 3, 9 }, { 4, 10 }, { 5, 11 }, { 6, 12 }, { 7, 13 }, { 8, 14 }, { 9, 15 }, { 10, 16 }, { 11, 17 }, { 12, 18 }, { 13, 19 }, { 14, 20 }, { 15, 21 }, { 16, 23 }, { 17, 25 } };
-            for (int i = 0; i < flags.GetLength(0); i++)
+            // The MODE_COMMAND id each digital input's flag is sent under, by slot.
+            uint[] ids = { 4, 5, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 23, 25 };
+            for (uint slot = 0; slot < ids.Length; slot++)
             {
-                module.m_DigitalInputList[flags[i, 0]].Set(true);
-                module.m_DigitalInputList[flags[i, 0]].Set(false);
-                Assert.Equal(new[] { $"BinaryState instance=0 id={Id} index={flags[i, 1]} state=True", $"BinaryState instance=0 id={Id} index={flags[i, 1]} state=False" }, EndpointTests.Lines(core));
+                module.m_DigitalInputList[slot].Set(true);
+                module.m_DigitalInputList[slot].Set(false);
+                Assert.Equal(new[] { $"BinaryState instance=0 id={Id} index={ids[slot]} state=True", $"BinaryState instance=0 id={Id} index={ids[slot]} state=False" }, EndpointTests.Lines(core));
             }
         }
 

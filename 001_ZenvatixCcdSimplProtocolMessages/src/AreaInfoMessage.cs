@@ -1,7 +1,6 @@
 /*
- * One area entry of a SecurityInfoMessage (field 3). No line reads or sets a member of an area, so
- * it has no fields of its own: it sizes and writes nothing and skips every field it reads. An
- * area still goes out as an empty nested message, so areas keep their count and order.
+ * One area of a SecurityInfoMessage (field 3). No line reads or sets a member of an area, so it
+ * writes nothing of its own and skips every field it reads; areas keep their count and order.
  */
 using Zenvatix.ProtobufLight;
 
@@ -10,7 +9,7 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 	public class AreaInfoMessage : MessageBase
 	{
 		/// <summary>
-		/// An area is only sent nested in a SecurityInfoMessage, never under a key of its own.
+		/// An area is only sent nested, never under a key of its own.
 		/// </summary>
 		public override int MessageFieldKey
 		{

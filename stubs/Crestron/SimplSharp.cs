@@ -7,9 +7,6 @@ using System.Threading;
 
 namespace Crestron.SimplSharp
 {
-    /// <summary>
-    /// A string handed between SIMPL+ and C#.
-    /// </summary>
     public class SimplSharpString
     {
         private readonly string text;
@@ -19,31 +16,19 @@ namespace Crestron.SimplSharp
             this.text = text;
         }
 
-        public static implicit operator SimplSharpString(string text)
-        {
-            return new SimplSharpString(text);
-        }
+        public static implicit operator SimplSharpString(string text) => new SimplSharpString(text);
 
-        public override string ToString()
-        {
-            return text;
-        }
+        public override string ToString() => text;
     }
 
     /// <summary>
-    /// The processor's error log; here each entry is a line on standard error.
+    /// Each entry is a line on standard error.
     /// </summary>
     public static class ErrorLog
     {
-        public static void Error(string message)
-        {
-            Console.Error.WriteLine("Error: " + message);
-        }
+        public static void Error(string message) => Console.Error.WriteLine("Error: " + message);
 
-        public static void Warn(string message)
-        {
-            Console.Error.WriteLine("Warning: " + message);
-        }
+        public static void Warn(string message) => Console.Error.WriteLine("Warning: " + message);
     }
 
     /// <summary>
@@ -53,55 +38,28 @@ namespace Crestron.SimplSharp
     {
     }
 
-    /// <summary>
-    /// An event that releases one waiting thread each time it is set.
-    /// </summary>
     public class CEvent
     {
         private readonly AutoResetEvent handle = new AutoResetEvent(false);
 
-        public void Close()
-        {
-            handle.Close();
-        }
+        public void Close() => handle.Close();
 
-        public bool Reset()
-        {
-            return handle.Reset();
-        }
+        public bool Reset() => handle.Reset();
 
-        public bool Set()
-        {
-            return handle.Set();
-        }
+        public bool Set() => handle.Set();
 
-        public bool Wait(int timeOutInMs)
-        {
-            return handle.WaitOne(timeOutInMs);
-        }
+        public bool Wait(int timeOutInMs) => handle.WaitOne(timeOutInMs);
     }
 
-    /// <summary>
-    /// A mutex that one thread holds at a time.
-    /// </summary>
     public class CMutex
     {
         private readonly Mutex handle = new Mutex();
 
-        public void Close()
-        {
-            handle.Close();
-        }
+        public void Close() => handle.Close();
 
-        public void ReleaseMutex()
-        {
-            handle.ReleaseMutex();
-        }
+        public void ReleaseMutex() => handle.ReleaseMutex();
 
-        public bool WaitForMutex()
-        {
-            return handle.WaitOne();
-        }
+        public bool WaitForMutex() => handle.WaitOne();
     }
 
     /// <summary>
@@ -115,8 +73,7 @@ namespace Crestron.SimplSharp
 namespace Crestron.SimplSharp.CrestronIO
 {
     /// <summary>
-    /// Part 003 imports this namespace and uses nothing from it; a namespace another assembly
-    /// imports has to hold a type.
+    /// Part 003 imports this namespace; another assembly can only import one that holds a type.
     /// </summary>
     internal static class NamespaceHolder
     {

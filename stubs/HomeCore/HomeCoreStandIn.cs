@@ -1,8 +1,7 @@
 /*
- * Stand-in for the home core, which can't run here. It takes the endpoint manager's traffic as
- * the core's link and writes one line per call, with every argument, to a TextWriter (the console
- * unless one is given). Properties sent under ShadeInfoMessage's key are decoded and their fields
- * written too. It does nothing more.
+ * Stand-in for the home core, which can't run here: as the endpoint manager's link it writes one
+ * line per call, with every argument, to a TextWriter (the console unless one is given), and
+ * decodes properties sent under ShadeInfoMessage's key. It does nothing more.
  */
 using System;
 using System.IO;
@@ -37,34 +36,16 @@ namespace HomeCore
             Write("Properties", instanceId, uniqueId, "key=" + messageKey + " bytes=" + BitConverter.ToString(message) + fields);
         }
 
-        public void SendBinaryState(ushort instanceId, ushort uniqueId, uint index, bool state)
-        {
-            Write("BinaryState", instanceId, uniqueId, "index=" + index + " state=" + state);
-        }
+        public void SendBinaryState(ushort instanceId, ushort uniqueId, uint index, bool state) => Write("BinaryState", instanceId, uniqueId, "index=" + index + " state=" + state);
 
-        public void SendIntegerValue(ushort instanceId, ushort uniqueId, uint index, uint value)
-        {
-            Write("IntegerValue", instanceId, uniqueId, "index=" + index + " value=" + value);
-        }
+        public void SendIntegerValue(ushort instanceId, ushort uniqueId, uint index, uint value) => Write("IntegerValue", instanceId, uniqueId, "index=" + index + " value=" + value);
 
-        public void SendStringValue(ushort instanceId, ushort uniqueId, uint index, string value)
-        {
-            Write("StringValue", instanceId, uniqueId, "index=" + index + " value=" + value);
-        }
+        public void SendStringValue(ushort instanceId, ushort uniqueId, uint index, string value) => Write("StringValue", instanceId, uniqueId, "index=" + index + " value=" + value);
 
-        public void SendIndexedStringValue(ushort instanceId, ushort uniqueId, uint cmdIndex, uint index, string value)
-        {
-            Write("IndexedStringValue", instanceId, uniqueId, "cmd=" + cmdIndex + " index=" + index + " value=" + value);
-        }
+        public void SendIndexedStringValue(ushort instanceId, ushort uniqueId, uint cmdIndex, uint index, string value) => Write("IndexedStringValue", instanceId, uniqueId, "cmd=" + cmdIndex + " index=" + index + " value=" + value);
 
-        public void SendRcbValue(ushort instanceId, ushort uniqueId, uint index, uint value, uint time, bool isAbsolute, bool isRampEnd)
-        {
-            Write("RcbValue", instanceId, uniqueId, "index=" + index + " value=" + value + " time=" + time + " absolute=" + isAbsolute + " rampEnd=" + isRampEnd);
-        }
+        public void SendRcbValue(ushort instanceId, ushort uniqueId, uint index, uint value, uint time, bool isAbsolute, bool isRampEnd) => Write("RcbValue", instanceId, uniqueId, "index=" + index + " value=" + value + " time=" + time + " absolute=" + isAbsolute + " rampEnd=" + isRampEnd);
 
-        private void Write(string call, ushort instanceId, ushort uniqueId, string rest)
-        {
-            writer.WriteLine("{0} instance={1} id={2} {3}", call, instanceId, uniqueId, rest);
-        }
+        private void Write(string call, ushort instanceId, ushort uniqueId, string rest) => writer.WriteLine("{0} instance={1} id={2} {3}", call, instanceId, uniqueId, rest);
     }
 }

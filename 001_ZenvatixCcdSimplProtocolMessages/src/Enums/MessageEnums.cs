@@ -4,30 +4,18 @@
  */
 namespace Zenvatix.Ccd.SimplProtocol.Enums
 {
-	/// <summary>
-	/// How a security keypad lays out its arrow keys.
-	/// </summary>
 	public enum SecurityArrowKeys
 	{
 	}
 
-	/// <summary>
-	/// The climate modes a thermostat supports.
-	/// </summary>
 	public enum TstatMode
 	{
 	}
 
-	/// <summary>
-	/// The fan modes a thermostat supports.
-	/// </summary>
 	public enum TstatFan
 	{
 	}
 
-	/// <summary>
-	/// The schedule modes a thermostat supports.
-	/// </summary>
 	public enum TstatSchedule
 	{
 	}

@@ -1,7 +1,6 @@
 /*
- * Reads an encoded message from a byte array. MessagePosition is the index of the next byte to
- * read, which the messages' MergeFrom loops compare with the end of their own bytes. ReadTag keeps
- * the last tag, so ConsumeUnknownField can skip that field by its wire type.
+ * Reads an encoded message from a byte array. ReadTag keeps the last tag, so ConsumeUnknownField
+ * can skip that field by its wire type.
  */
 using System.IO;
 using System.Text;
@@ -37,9 +36,6 @@ namespace Zenvatix.ProtobufLight
 			return (uint)ReadVarint();
 		}
 
-		/// <summary>
-		/// A negative value arrives as ten bytes; its low 32 bits are the number.
-		/// </summary>
 		public int ReadInt32()
 		{
 			return (int)ReadVarint();
@@ -109,9 +105,6 @@ namespace Zenvatix.ProtobufLight
 			}
 		}
 
-		/// <summary>
-		/// Moves past count bytes; past the end of the data it throws.
-		/// </summary>
 		private void Skip(int count)
 		{
 			if (MessagePosition + count > data.Length)

@@ -1,6 +1,6 @@
 /*
- * Collects the bytes of an encoded message. A caller creates one, has a message write to it and
- * takes the bytes with ToArray; MessageBase's helpers write varints and raw bytes through it.
+ * Collects the bytes of an encoded message: a message writes to it and the caller takes the bytes
+ * with ToArray.
  */
 using System.IO;
 
@@ -10,28 +10,19 @@ namespace Zenvatix.ProtobufLight
 	{
 		private readonly MemoryStream buffer = new MemoryStream();
 
-		public ProtobufOutput()
-		{
-		}
-
-		/// <summary>
-		/// The bytes written so far.
-		/// </summary>
 		public byte[] ToArray()
 		{
 			return buffer.ToArray();
 		}
 
 		/// <summary>
-		/// Writes seven bits a byte, lowest first, with the high bit set on every byte but the
-		/// last.
+		/// Seven bits a byte, lowest first; every byte but the last has its high bit set.
 		/// </summary>
 		internal void WriteVarint(ulong value)
 		{
-			while (value > 0x7F)
+			for (; value > 0x7F; value >>= 7)
 			{
 				buffer.WriteByte((byte)(value & 0x7F | 0x80));
-				value >>= 7;
 			}
 			buffer.WriteByte((byte)value);
 		}
@@ -39,20 +30,6 @@ namespace Zenvatix.ProtobufLight
 		internal void WriteBytes(byte[] bytes)
 		{
 			buffer.Write(bytes, 0, bytes.Length);
-		}
-
-		/// <summary>
-		/// The number of bytes WriteVarint writes for value.
-		/// </summary>
-		internal static int VarintSize(ulong value)
-		{
-			int size = 1;
-			while (value > 0x7F)
-			{
-				value >>= 7;
-				size++;
-			}
-			return size;
 		}
 	}
 }

@@ -1,9 +1,6 @@
 /*
- * Keeps the registered endpoints by UniqueId and carries their traffic both ways. Endpoint sends
- * go to the core through Link, which the starting code sets; on registration an endpoint's info
- * message goes out encoded under its MessageFieldKey. The core's commands arrive through the
- * Update methods, addressed by UniqueId, and reach the endpoint where it implements that command's
- * updateable interface.
+ * Keeps the registered endpoints by UniqueId. Their sends go to the core through Link, which the
+ * starting code sets; the core's commands reach them through the Update methods.
  */
 using System.Collections.Generic;
 using Zenvatix.Ccd.SimplHome.Devices;
@@ -34,8 +31,7 @@ namespace Zenvatix.Ccd.SimplHost
         public ICoreLink Link { get; set; }
 
         /// <summary>
-        /// Keeps the endpoint under its UniqueId, replacing any earlier one, and sends its info
-        /// message when it has one.
+        /// Keeps the endpoint, replacing one of the same UniqueId, and sends its info message.
         /// </summary>
         internal void Register(AEndpoint endpoint)
         {
@@ -52,59 +48,28 @@ namespace Zenvatix.Ccd.SimplHost
             }
         }
 
-        public void SendBinaryState(ushort instanceId, ushort uniqueId, uint index, bool state)
-        {
-            Link?.SendBinaryState(instanceId, uniqueId, index, state);
-        }
+        public void SendBinaryState(ushort instanceId, ushort uniqueId, uint index, bool state) => Link?.SendBinaryState(instanceId, uniqueId, index, state);
 
-        public void SendIntegerValue(ushort instanceId, ushort uniqueId, uint index, uint value)
-        {
-            Link?.SendIntegerValue(instanceId, uniqueId, index, value);
-        }
+        public void SendIntegerValue(ushort instanceId, ushort uniqueId, uint index, uint value) => Link?.SendIntegerValue(instanceId, uniqueId, index, value);
 
-        public void SendStringValue(ushort instanceId, ushort uniqueId, uint index, string value)
-        {
-            Link?.SendStringValue(instanceId, uniqueId, index, value);
-        }
+        public void SendStringValue(ushort instanceId, ushort uniqueId, uint index, string value) => Link?.SendStringValue(instanceId, uniqueId, index, value);
 
-        public void SendIndexedStringValue(ushort instanceId, ushort uniqueId, uint cmdIndex, uint index, string value)
-        {
-            Link?.SendIndexedStringValue(instanceId, uniqueId, cmdIndex, index, value);
-        }
+        public void SendIndexedStringValue(ushort instanceId, ushort uniqueId, uint cmdIndex, uint index, string value) => Link?.SendIndexedStringValue(instanceId, uniqueId, cmdIndex, index, value);
 
-        public void SendRcbValue(ushort instanceId, ushort uniqueId, uint index, uint value, uint time, bool isAbsolute, bool isRampEnd)
-        {
-            Link?.SendRcbValue(instanceId, uniqueId, index, value, time, isAbsolute, isRampEnd);
-        }
+        public void SendRcbValue(ushort instanceId, ushort uniqueId, uint index, uint value, uint time, bool isAbsolute, bool isRampEnd) => Link?.SendRcbValue(instanceId, uniqueId, index, value, time, isAbsolute, isRampEnd);
 
-        public void UpdateActionTrigger(ushort uniqueId, uint index)
-        {
-            Find<IActionUpdateable>(uniqueId, nameof(UpdateActionTrigger))?.UpdateActionTrigger(index);
-        }
+        public void UpdateActionTrigger(ushort uniqueId, uint index) => Find<IActionUpdateable>(uniqueId, nameof(UpdateActionTrigger))?.UpdateActionTrigger(index);
 
-        public void UpdateIntegerValue(ushort uniqueId, uint index, uint value)
-        {
-            Find<IIntegerUpdateable>(uniqueId, nameof(UpdateIntegerValue))?.UpdateIntegerValue(index, value);
-        }
+        public void UpdateIntegerValue(ushort uniqueId, uint index, uint value) => Find<IIntegerUpdateable>(uniqueId, nameof(UpdateIntegerValue))?.UpdateIntegerValue(index, value);
 
-        public void UpdateBinaryState(ushort uniqueId, uint index, bool state)
-        {
-            Find<IBinaryUpdateable>(uniqueId, nameof(UpdateBinaryState))?.UpdateBinaryState(index, state);
-        }
+        public void UpdateBinaryState(ushort uniqueId, uint index, bool state) => Find<IBinaryUpdateable>(uniqueId, nameof(UpdateBinaryState))?.UpdateBinaryState(index, state);
 
-        public void UpdateIndexedIntegerValue(ushort uniqueId, uint cmdIndex, uint index, uint value)
-        {
-            Find<IIndexedIntegerUpdateable>(uniqueId, nameof(UpdateIndexedIntegerValue))?.UpdateIndexedIntegerValue(cmdIndex, index, value);
-        }
+        public void UpdateIndexedIntegerValue(ushort uniqueId, uint cmdIndex, uint index, uint value) => Find<IIndexedIntegerUpdateable>(uniqueId, nameof(UpdateIndexedIntegerValue))?.UpdateIndexedIntegerValue(cmdIndex, index, value);
 
-        public void UpdateStringValue(ushort uniqueId, uint index, string value)
-        {
-            Find<IStringUpdateable>(uniqueId, nameof(UpdateStringValue))?.UpdateStringValue(index, value);
-        }
+        public void UpdateStringValue(ushort uniqueId, uint index, string value) => Find<IStringUpdateable>(uniqueId, nameof(UpdateStringValue))?.UpdateStringValue(index, value);
 
         /// <summary>
-        /// The endpoint with this UniqueId as T, or null when it doesn't implement T. An unknown
-        /// UniqueId is logged as a warning.
+        /// The endpoint with this UniqueId as T, or null; an unknown UniqueId is logged.
         /// </summary>
         private T Find<T>(ushort uniqueId, string method) where T : class
         {
@@ -114,7 +79,6 @@ namespace Zenvatix.Ccd.SimplHost
                 if (!endpoints.TryGetValue(uniqueId, out endpoint))
                 {
                     ultaCcd.T.R(nameof(EndpointManager), method, "No endpoint has UniqueId {0}", uniqueId);
-                    return null;
                 }
             }
             return endpoint as T;

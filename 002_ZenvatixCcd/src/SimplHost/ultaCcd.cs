@@ -9,57 +9,31 @@ namespace Zenvatix.Ccd.SimplHost
 {
     public static class ultaCcd
     {
-        /// <summary>
-        /// The endpoint manager.
-        /// </summary>
         public static class M
         {
             private static readonly EndpointManager manager = new EndpointManager();
 
             /// <summary>
-            /// Registers an endpoint with the manager, which hands its properties to the core.
+            /// Registers an endpoint with the manager.
             /// </summary>
-            public static void f(AEndpoint endpoint)
-            {
-                manager.Register(endpoint);
-            }
+            public static void f(AEndpoint endpoint) => manager.Register(endpoint);
 
-            /// <summary>
-            /// Returns the manager.
-            /// </summary>
-            public static EndpointManager f()
-            {
-                return manager;
-            }
+            public static EndpointManager f() => manager;
         }
 
-        /// <summary>
-        /// The orphanage endpoints and scenes register with.
-        /// </summary>
         public static class V
         {
             public static readonly Orphanage f = new Orphanage();
         }
 
         /// <summary>
-        /// The log: f writes an error and R a warning, each as "source.method: message".
+        /// f logs an error and R a warning, each as "source.method: message".
         /// </summary>
         public static class T
         {
-            public static void f(string source, string method, string format, params object[] args)
-            {
-                ErrorLog.Error(Line(source, method, format, args));
-            }
+            public static void f(string source, string method, string format, params object[] args) => ErrorLog.Error(source + "." + method + ": " + string.Format(format, args));
 
-            public static void R(string source, string method, string format, params object[] args)
-            {
-                ErrorLog.Warn(Line(source, method, format, args));
-            }
-
-            private static string Line(string source, string method, string format, object[] args)
-            {
-                return source + "." + method + ": " + string.Format(format, args);
-            }
+            public static void R(string source, string method, string format, params object[] args) => ErrorLog.Warn(source + "." + method + ": " + string.Format(format, args));
         }
     }
 }

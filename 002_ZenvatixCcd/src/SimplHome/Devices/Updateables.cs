@@ -1,6 +1,5 @@
 /*
- * What an endpoint implements to take the core's commands of each kind; the endpoint manager
- * hands each command to the endpoint it names through these.
+ * What an endpoint implements to take each kind of command from the core.
  */
 namespace Zenvatix.Ccd.SimplHome.Devices
 {

@@ -1,7 +1,6 @@
 /*
- * Joins children to their parents whichever registers first. A child is adopted by a registered
- * parent whose ParentId equals the child's ParentIdRef and whose type is among the child's
- * GoodParents; until such a parent registers, the child waits here.
+ * Joins children to their parents whichever registers first. A child's parent is an IParent whose
+ * ParentId equals its ParentIdRef and whose type is among its GoodParents.
  */
 using System;
 using System.Collections.Generic;
@@ -31,8 +30,8 @@ namespace Zenvatix.Ccd.SimplHost.Orphanages
         private readonly List<IChild> orphans = new List<IChild>();
 
         /// <summary>
-        /// Takes an endpoint or a scene. As a parent it adopts the waiting children that fit it; as
-        /// a child it is adopted by a registered parent that fits it, or waits for one.
+        /// Takes an endpoint or a scene: a parent adopts the waiting children that fit it, and a
+        /// child is adopted by a registered parent that fits it, or waits.
         /// </summary>
         public void Register(object member)
         {

@@ -157,8 +157,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         }
 
         /// <summary>
-        /// The capabilities stored by the Set methods, which the endpoint manager sends the core
-        /// when Initialise registers the endpoint.
+        /// The capabilities stored by the Set methods, sent to the core on Initialise.
         /// </summary>
         internal override MessageBase GetInfoMessage()
         {
