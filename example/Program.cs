@@ -110,7 +110,7 @@ void Run(string command)
             module.m_AnalogInputList[N(1)].Ramp(ushort.Parse(words[2]), N(3));
             break;
         case "s":
-            module.m_StringInputList[N(1)].Set(command.Split(' ', 3)[2]);
+            module.m_StringInputList[N(1)].Set(command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries)[2]);
             break;
         case "action":
             manager.UpdateActionTrigger(Id(), N(2));
@@ -125,7 +125,7 @@ void Run(string command)
             manager.UpdateIndexedIntegerValue(Id(), N(2), N(3), N(4));
             break;
         case "string":
-            manager.UpdateStringValue(Id(), N(2), command.Split(' ', 4)[3]);
+            manager.UpdateStringValue(Id(), N(2), command.Split(' ', 4, StringSplitOptions.RemoveEmptyEntries)[3]);
             break;
         case "scene" when words[2] == "on":
             scenes[words[1]].SetAsActivated();

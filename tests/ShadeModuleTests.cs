@@ -3,9 +3,11 @@
  * stand-in as the endpoint manager's link. Start-up also checks that the shade's Set methods
  * reach the core as a ShadeInfoMessage.
  */
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Crestron.Logos.SplusObjects;
 using UserModule_SIMPL_HOME_SHADE_V4_8;
 using Xunit;
@@ -101,6 +103,27 @@ namespace Zenvatix.Tests
             EndpointTests.Lines(core);
             module.m_StringInputList[8].Set("Motor jammed");
             Assert.Equal($"IndexedStringValue instance=0 id={Id} cmd=22 index=3 value=Motor jammed", Assert.Single(EndpointTests.Lines(core)));
+        }
+
+        /// <summary>
+        /// The README start sends the text after the slot, whatever spaces come before it.
+        /// </summary>
+        [Fact]
+        public void ExampleSendsTheErrorTextAfterExtraSpaces()
+        {
+            TextWriter original = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            Console.SetIn(new StringReader("s  6 Motor jammed"));
+            try
+            {
+                Assembly.Load("Example").EntryPoint.Invoke(null, new object[] { new[] { "10=" + Id } });
+            }
+            finally
+            {
+                Console.SetOut(original);
+            }
+            Assert.Contains($"IndexedStringValue instance=0 id={Id} cmd=22 index=1 value=Motor jammed", output.ToString());
         }
 
         [Fact]
