@@ -16,7 +16,7 @@ using Zenvatix.Ccd.SimplHost;
 const ushort SceneManagerId = 100;
 const ushort NvxSwitcherId = 200;
 
-EndpointManager manager = ultaCcd.M.f();
+EndpointManager manager = ultaCcd.Endpoints.Manager();
 manager.Link = new HomeCoreStandIn();
 
 var module = new UserModuleClass_SIMPL_HOME_SHADE_V4_8("S-1.4.2", "1", default(CrestronStringEncoding));

@@ -25,7 +25,7 @@ namespace Zenvatix.Tests
         internal static StringWriter ConnectCore()
         {
             var core = new StringWriter();
-            ultaCcd.M.f().Link = new HomeCoreStandIn(core);
+            ultaCcd.Endpoints.Manager().Link = new HomeCoreStandIn(core);
             return core;
         }
 
@@ -87,7 +87,7 @@ namespace Zenvatix.Tests
             var shade = new ShadeEndpoint { MovementTriggered = code => reached = true };
             shade.Initialise(22, "4.8", "Lounge blind", "S-1.4.2");
             Assert.Equal((22, "Lounge blind", "S-1.4", new Version(4, 8)), (shade.UniqueId, shade.FriendlyName, shade.FolderName, shade.Version));
-            ultaCcd.M.f().UpdateActionTrigger(22, 0);
+            ultaCcd.Endpoints.Manager().UpdateActionTrigger(22, 0);
             Assert.True(reached);
 
             var noFolder = new ShadeEndpoint();
@@ -108,7 +108,7 @@ namespace Zenvatix.Tests
                 TiltAmountChanged = v => calls.Add("tiltAmount " + v),
             };
             shade.Initialise(24, "4.8", "Blind", "S-1.2.3");
-            var manager = ultaCcd.M.f();
+            var manager = ultaCcd.Endpoints.Manager();
             foreach (uint code in new uint[] { 0, 4, 5, 13, 14, 31, 32, 33, 34 })
             {
                 manager.UpdateActionTrigger(24, code);
@@ -158,9 +158,9 @@ namespace Zenvatix.Tests
             movie.SetAsDeactivated();
             Assert.Equal(new[] { "StringValue instance=0 id=33 index=1 value=Movie", "StringValue instance=0 id=33 index=2 value=Movie" }, Lines(core));
 
-            ultaCcd.M.f().UpdateStringValue(33, 3, "Movie");
-            ultaCcd.M.f().UpdateStringValue(33, 4, "Movie");
-            ultaCcd.M.f().UpdateStringValue(33, 3, "Unknown");
+            ultaCcd.Endpoints.Manager().UpdateStringValue(33, 3, "Movie");
+            ultaCcd.Endpoints.Manager().UpdateStringValue(33, 4, "Movie");
+            ultaCcd.Endpoints.Manager().UpdateStringValue(33, 3, "Unknown");
             Assert.Equal(new[] { "on", "off" }, calls);
         }
 
@@ -175,7 +175,7 @@ namespace Zenvatix.Tests
                 WindowChanged = (i, v) => calls.Add($"window {i} {v}"),
             };
             switcher.Initialise(41, "1.0", "Multiview", "S-3.1");
-            var manager = ultaCcd.M.f();
+            var manager = ultaCcd.Endpoints.Manager();
             manager.UpdateBinaryState(41, 1, true);
             manager.UpdateBinaryState(41, 2, false);
             manager.UpdateIntegerValue(41, 3, 70);

@@ -137,20 +137,20 @@ namespace Zenvatix.Tests
             var codes = Enumerable.Range(0, 14).Concat(new[] { 31, 32, 33 }).Select(code => (uint)code).ToArray();
             for (uint slot = 0; slot < codes.Length; slot++)
             {
-                ultaCcd.M.f().UpdateActionTrigger(Id, codes[slot]);
+                ultaCcd.Endpoints.Manager().UpdateActionTrigger(Id, codes[slot]);
                 Assert.Equal(new[] { (slot, (ushort)1), (slot, (ushort)0) }, written);
                 written.Clear();
             }
-            ultaCcd.M.f().UpdateActionTrigger(Id, 20);
+            ultaCcd.Endpoints.Manager().UpdateActionTrigger(Id, 20);
             Assert.Empty(written);
         }
 
         [Fact]
         public void CoreValuesAppearOnTheAnalogOutputs()
         {
-            ultaCcd.M.f().UpdateIntegerValue(Id, 40, 70);
-            ultaCcd.M.f().UpdateIntegerValue(Id, 41, 30);
-            ultaCcd.M.f().UpdateIntegerValue(Id, 42, 15);
+            ultaCcd.Endpoints.Manager().UpdateIntegerValue(Id, 40, 70);
+            ultaCcd.Endpoints.Manager().UpdateIntegerValue(Id, 41, 30);
+            ultaCcd.Endpoints.Manager().UpdateIntegerValue(Id, 42, 15);
             Assert.Equal(new ushort[] { 70, 30, 15 }, module.m_AnalogOutputList.OrderBy(o => o.Key).Select(o => o.Value.Value));
         }
     }

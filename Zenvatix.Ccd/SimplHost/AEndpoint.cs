@@ -1,8 +1,8 @@
 /*
  * Holds an endpoint's identity: unique id, instance id, friendly name, folder name and version.
- * Initialise fills these fields and then passes the endpoint to ultaCcd.M.f and
- * ultaCcd.V.f.Register. EndpointHash combines the ids and name with the subclass's EndpointType
- * into one int. Sorting compares UniqueId alone.
+ * Initialise fills these fields and then passes the endpoint to ultaCcd.Endpoints.Register and
+ * ultaCcd.Orphans.Orphanage.Register. EndpointHash combines the ids and name with the subclass's
+ * EndpointType into one int. Sorting compares UniqueId alone.
  */
 using Crestron.SimplSharp;
 using System;
@@ -29,8 +29,8 @@ namespace Zenvatix.Ccd.SimplHost
             FriendlyName = epName.ToString();
             FolderName = GetFolderName(folderPositionId);
             Version = new Version(verNum.ToString());
-            ultaCcd.M.f(this);
-            ultaCcd.V.f.Register(this);
+            ultaCcd.Endpoints.Register(this);
+            ultaCcd.Orphans.Orphanage.Register(this);
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Zenvatix.Ccd.SimplHost
             }
             catch (Exception e)
             {
-                ultaCcd.T.f(nameof(AEndpoint), "GetFolderName", "Not inside a valid folder {0} - {1}", folderName, e);
+                ultaCcd.Log.Error(nameof(AEndpoint), "GetFolderName", "Not inside a valid folder {0} - {1}", folderName, e);
             }
             return formattedName;
         }

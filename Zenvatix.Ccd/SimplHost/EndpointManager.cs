@@ -78,7 +78,7 @@ namespace Zenvatix.Ccd.SimplHost
             {
                 if (!endpoints.TryGetValue(uniqueId, out endpoint))
                 {
-                    ultaCcd.T.R(nameof(EndpointManager), method, "No endpoint has UniqueId {0}", uniqueId);
+                    ultaCcd.Log.Warn(nameof(EndpointManager), method, "No endpoint has UniqueId {0}", uniqueId);
                 }
             }
             return endpoint as T;

@@ -1,6 +1,6 @@
 /*
- * The process-wide services endpoints reach by short names: M, the one endpoint manager; V, the
- * one orphanage that joins children to their parents; T, the error and warning log.
+ * The process-wide services endpoints reach through ultaCcd: Endpoints, the one endpoint manager;
+ * Orphans, the one orphanage that joins children to their parents; Log, the error and warning log.
  */
 using Crestron.SimplSharp;
 using Zenvatix.Ccd.SimplHost.Orphanages;
@@ -9,31 +9,31 @@ namespace Zenvatix.Ccd.SimplHost
 {
     public static class ultaCcd
     {
-        public static class M
+        public static class Endpoints
         {
             private static readonly EndpointManager manager = new EndpointManager();
 
             /// <summary>
             /// Registers an endpoint with the manager.
             /// </summary>
-            public static void f(AEndpoint endpoint) => manager.Register(endpoint);
+            public static void Register(AEndpoint endpoint) => manager.Register(endpoint);
 
-            public static EndpointManager f() => manager;
+            public static EndpointManager Manager() => manager;
         }
 
-        public static class V
+        public static class Orphans
         {
-            public static readonly Orphanage f = new Orphanage();
+            public static readonly Orphanage Orphanage = new Orphanage();
         }
 
         /// <summary>
-        /// f logs an error and R a warning, each as "source.method: message".
+        /// Error logs an error and Warn a warning, each as "source.method: message".
         /// </summary>
-        public static class T
+        public static class Log
         {
-            public static void f(string source, string method, string format, params object[] args) => ErrorLog.Error(source + "." + method + ": " + string.Format(format, args));
+            public static void Error(string source, string method, string format, params object[] args) => ErrorLog.Error(source + "." + method + ": " + string.Format(format, args));
 
-            public static void R(string source, string method, string format, params object[] args) => ErrorLog.Warn(source + "." + method + ": " + string.Format(format, args));
+            public static void Warn(string source, string method, string format, params object[] args) => ErrorLog.Warn(source + "." + method + ": " + string.Format(format, args));
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Represents one named scene held by a SceneManagerEndpoint. RegisterScene records the name, type
- * and parent id and then passes the scene to ultaCcd.V.f.Register. The manager's Adopt calls
- * ConnectManager and stores the scene under its name. After that, SetAsActivated and
+ * and parent id and then passes the scene to ultaCcd.Orphans.Orphanage.Register. The manager's
+ * Adopt calls ConnectManager and stores the scene under its name. After that, SetAsActivated and
  * SetAsDeactivated send state through the manager. The manager calls DevHandleActivate and
  * DevHandleDeactivate to fire the SIMPL+ callbacks when a trigger or exit command names this
  * scene.
@@ -83,7 +83,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Scene
             SetSceneName(sceneName.ToString());
             SetSceneType((SceneType)sceneType);
 
-            ultaCcd.V.f.Register(this);
+            ultaCcd.Orphans.Orphanage.Register(this);
         }
 
         public void ConnectManager(SceneManagerEndpoint manager)

@@ -53,7 +53,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Scene
                 // The command index, IS_ACTIVE or IS_INACTIVE, carries the state, and the scene
                 // name travels as the string payload.
                 var commandValue = isActive ? (uint)Message_Constants.SceneConstants.IS_ACTIVE : (uint)Message_Constants.SceneConstants.IS_INACTIVE;
-                ultaCcd.M.f().SendStringValue(InstanceId, UniqueId, commandValue, sceneName);
+                ultaCcd.Endpoints.Manager().SendStringValue(InstanceId, UniqueId, commandValue, sceneName);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Scene
             scene.ConnectManager(this);
             if (Scenes.ContainsKey(scene.GetSceneName()))
             {
-                ultaCcd.T.R(nameof(SceneManagerEndpoint), nameof(Adopt), "Scene Manager {0} already has a scene with name {1}", UniqueId, scene.GetSceneName());
+                ultaCcd.Log.Warn(nameof(SceneManagerEndpoint), nameof(Adopt), "Scene Manager {0} already has a scene with name {1}", UniqueId, scene.GetSceneName());
                 return;
             }
             Scenes.Add(scene.GetSceneName(), scene);

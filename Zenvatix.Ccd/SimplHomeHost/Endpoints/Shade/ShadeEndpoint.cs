@@ -3,8 +3,8 @@
  * methods. The Set methods only store capability settings; Initialise sends them to the core as a
  * ShadeInfoMessage. Each Update method stores its value
  * through the matching internal setter and sends it at once on the object returned by
- * ultaCcd.M.f(): booleans through SendBinaryState and numbers through SendIntegerValue. In the
- * other direction, UpdateActionTrigger and UpdateIntegerValue map incoming indexes onto seven
+ * ultaCcd.Endpoints.Manager(): booleans through SendBinaryState and numbers through
+ * SendIntegerValue. In the other direction, UpdateActionTrigger and UpdateIntegerValue map incoming indexes onto seven
  * delegates and skip any that are unset. Every send carries InstanceId and UniqueId, the latter
  * set by Initialise in AEndpoint.
  */
@@ -616,7 +616,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         public void RampPosition(int target, uint time, uint isAbsolute, uint isRampEnd)
         {
-            ultaCcd.M.f().SendRcbValue(InstanceId,
+            ultaCcd.Endpoints.Manager().SendRcbValue(InstanceId,
                                         UniqueId,
                                         (uint)Modes.MODE_COMMAND.MODE_SEND_POSITION,
                                         (ushort)target,
@@ -670,7 +670,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         public void RampTiltPosition(int target, uint time, uint isAbsolute, uint isRampEnd)
         {
-            ultaCcd.M.f().SendRcbValue(InstanceId,
+            ultaCcd.Endpoints.Manager().SendRcbValue(InstanceId,
                                          UniqueId,
                                          (uint)Modes.MODE_COMMAND.MODE_SEND_TILT_POSITION,
                                          (ushort)target,
@@ -801,7 +801,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
 
             errorMessages[slot - 1] = message;
 
-            ultaCcd.M.f().SendIndexedStringValue(InstanceId, UniqueId, ((uint)Modes.MODE_COMMAND.MODE_SEND_ERROR_MESSAGE), slot, errorMessages[slot - 1]);
+            ultaCcd.Endpoints.Manager().SendIndexedStringValue(InstanceId, UniqueId, ((uint)Modes.MODE_COMMAND.MODE_SEND_ERROR_MESSAGE), slot, errorMessages[slot - 1]);
         }
 
         /// <summary>
@@ -840,7 +840,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         private void SendBinaryState(Message_Constants.ShadeConstants signalId, bool value)
         {
-            ultaCcd.M.f().SendBinaryState(InstanceId, UniqueId, (uint)signalId, value);
+            ultaCcd.Endpoints.Manager().SendBinaryState(InstanceId, UniqueId, (uint)signalId, value);
         }
 
         /// <summary>
@@ -849,7 +849,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         private void SendBinaryState(Message_Constants.ShadeConstants signalId, uint value)
         {
-            ultaCcd.M.f().SendIntegerValue(InstanceId, UniqueId, (uint)signalId, value);
+            ultaCcd.Endpoints.Manager().SendIntegerValue(InstanceId, UniqueId, (uint)signalId, value);
         }
         #endregion
 
