@@ -55,7 +55,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.NvxMultiView
         {
             switch (index)
             {
-                case (uint)Zenvatix.Ccd.SimplProtocol.Enums.Message_Constants.MultibridgeConstants.TV_REQUIRED_ON_OFF:
+                case (uint)Message_Constants.MultibridgeConstants.TV_REQUIRED_ON_OFF:
                     SafeInvokeInteger(TvRequiredChanged, state);
                     break;
                 case (uint)Message_Constants.MultibridgeConstants.MUTE_KEY_ON_OFF:
@@ -73,7 +73,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.NvxMultiView
         /// </summary>
         public void UpdateIntegerValue(uint index, uint value)
         {
-            if (index == (uint)Zenvatix.Ccd.SimplProtocol.Enums.Message_Constants.MultibridgeConstants.MASTER_VOLUME_LEVEL)
+            if (index == (uint)Message_Constants.MultibridgeConstants.MASTER_VOLUME_LEVEL)
             {
                 SafeInvokeInteger(VolumeChanged, value);
             }
@@ -101,41 +101,41 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.NvxMultiView
         /// <summary>
         /// Maps true to 1 and false to 0, because the SIMPL+ integer delegate takes a ushort.
         /// </summary>
-        private void SafeInvokeInteger(SPlusIntegerDelegate f, bool R)
+        private void SafeInvokeInteger(SPlusIntegerDelegate callback, bool state)
         {
-            if (f != null)
+            if (callback != null)
             {
-                f((ushort)(R ? 1 : 0));
+                callback((ushort)(state ? 1 : 0));
             }
         }
 
-        private void SafeInvokeEmpty(SPlusEmptyDelegate f)
+        private void SafeInvokeEmpty(SPlusEmptyDelegate callback)
         {
-            if (f != null)
+            if (callback != null)
             {
-                f();
+                callback();
             }
         }
 
         /// <summary>
         /// Narrowing keeps only the low 16 bits, so 70000 becomes 4464.
         /// </summary>
-        private void SafeInvokeInteger(SPlusIntegerDelegate f, uint R)
+        private void SafeInvokeInteger(SPlusIntegerDelegate callback, uint value)
         {
-            if (f != null)
+            if (callback != null)
             {
-                f((ushort)R);
+                callback((ushort)value);
             }
         }
 
         /// <summary>
-        /// R goes out as the first delegate argument and L as the second.
+        /// index goes out as the first delegate argument and value as the second.
         /// </summary>
-        private void SafeInvokeIndexedInteger(SPlusIndexIntegerDelegate f, uint R, uint L)
+        private void SafeInvokeIndexedInteger(SPlusIndexIntegerDelegate callback, uint index, uint value)
         {
-            if (f != null)
+            if (callback != null)
             {
-                f((ushort)R, (ushort)L);
+                callback((ushort)index, (ushort)value);
             }
         }
 
