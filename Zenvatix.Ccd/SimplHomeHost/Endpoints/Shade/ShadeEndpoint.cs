@@ -591,14 +591,12 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         }
 
         /// <summary>
-        /// GetMovementState returns a uint, so the uint SendBinaryState overload runs, which calls
-        /// SendIntegerValue. The MODE_COMMAND value is cast to ShadeConstants and back to uint, so
-        /// its numeric value is the signal id sent.
+        /// Sent as an integer under MODE_SEND_MOVEMENT_STATE.
         /// </summary>
         public void UpdateMovementState(ushort state)
         {
-            SetMovementState((uint)state);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_MOVEMENT_STATE, GetMovementState());
+            SetMovementState(state);
+            SendIntegerValue(Modes.MODE_COMMAND.MODE_SEND_MOVEMENT_STATE, GetMovementState());
         }
 
         /// <summary>
@@ -606,8 +604,8 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         public void UpdatePosition(ushort position)
         {
-            SetPosition((uint)position);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_POSITION, GetPosition());
+            SetPosition(position);
+            SendIntegerValue(Modes.MODE_COMMAND.MODE_SEND_POSITION, GetPosition());
         }
 
         /// <summary>
@@ -630,18 +628,17 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         public void UpdateLastMovementDirection(ushort direction)
         {
-            SetLastMovementDirection((uint)direction);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_LAST_MOVEMENT_DIRECTION, GetLastMovementDirection());
+            SetLastMovementDirection(direction);
+            SendIntegerValue(Modes.MODE_COMMAND.MODE_SEND_LAST_MOVEMENT_DIRECTION, GetLastMovementDirection());
         }
 
         /// <summary>
-        /// GetIsFullyOpen returns a bool, so the bool SendBinaryState overload is used. An argument
-        /// of 1 sends true, and anything else sends false.
+        /// Sent as a binary state. An argument of 1 sends true, and anything else sends false.
         /// </summary>
         public void UpdatePositionIsFullyOpen(ushort isFullyOpen)
         {
             SetIsFullyOpen(isFullyOpen == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_FULLY_OPEN, GetIsFullyOpen());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_FULLY_OPEN, GetIsFullyOpen());
         }
 
         /// <summary>
@@ -651,7 +648,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         public void UpdatePositionIsFullyClosed(ushort isFullyClosed)
         {
             SetIsFullyClosed(isFullyClosed == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_FULLY_CLOSED, GetIsFullyClosed());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_FULLY_CLOSED, GetIsFullyClosed());
         }
 
         /// <summary>
@@ -660,8 +657,8 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         public void UpdateTiltPosition(ushort position)
         {
-            SetTiltPosition((uint)position);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_TILT_POSITION, GetTiltPosition());
+            SetTiltPosition(position);
+            SendIntegerValue(Modes.MODE_COMMAND.MODE_SEND_TILT_POSITION, GetTiltPosition());
         }
 
         /// <summary>
@@ -684,8 +681,8 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         public void UpdateTiltAmount(ushort amount)
         {
-            SetTiltAmount((uint)amount);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_TILT_AMOUNT, GetTiltAmount());
+            SetTiltAmount(amount);
+            SendIntegerValue(Modes.MODE_COMMAND.MODE_SEND_TILT_AMOUNT, GetTiltAmount());
         }
 
         /// <summary>
@@ -694,13 +691,13 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         public void UpdateTiltIsFullyOpen(ushort isFullyOpen)
         {
             SetTiltIsFullyOpen(isFullyOpen == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_TILT_IS_FULLY_OPEN, GetTiltIsFullyOpen());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_TILT_IS_FULLY_OPEN, GetTiltIsFullyOpen());
         }
 
         public void UpdateTiltIsFullyClosed(ushort isFullyClosed)
         {
             SetTiltIsFullyClosed(isFullyClosed == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_TILT_IS_FULLY_CLOSED, GetTiltIsFullyClosed());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_TILT_IS_FULLY_CLOSED, GetTiltIsFullyClosed());
         }
 
         /// <summary>
@@ -711,25 +708,25 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         public void UpdateThermalProtection(ushort isActive)
         {
             SetThermalProtection(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_THERMAL_PROTECTION, GetThermalProtection());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_THERMAL_PROTECTION, GetThermalProtection());
         }
 
         public void UpdateOvercurrentProtection(ushort isActive)
         {
             SetOvercurrentProtection(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_OVERCURRENT_PROTECTION, GetOvercurrentProtection());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_OVERCURRENT_PROTECTION, GetOvercurrentProtection());
         }
 
         public void UpdateTorqueExceeded(ushort isActive)
         {
             SetTorqueExceeded(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_TORQUE_EXCEEDED, GetTorqueExceeded());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_TORQUE_EXCEEDED, GetTorqueExceeded());
         }
 
         public void UpdateObstacleDetected(ushort isActive)
         {
             SetObstacleDetected(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_OBSTACLE_DETECTED, GetObstacleDetected());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_OBSTACLE_DETECTED, GetObstacleDetected());
         }
 
         /// <summary>
@@ -739,19 +736,19 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         public void UpdateLatchedOvercurrent(ushort isActive)
         {
             SetLatchedOvercurrent(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_LATCHED_OVERCURRENT, GetLatchedOvercurrent());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_LATCHED_OVERCURRENT, GetLatchedOvercurrent());
         }
 
         public void UpdateMotorCommunicationError(ushort isActive)
         {
             SetMotorCommunicationError(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_COMMUNICATION_ERROR, GetMotorCommunicationError());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_COMMUNICATION_ERROR, GetMotorCommunicationError());
         }
 
         public void UpdateFirmwareLoadError(ushort isActive)
         {
             SetFirmwareLoadError(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_FIRMWARE_LOAD_ERROR, GetFirmwareLoadError());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_FIRMWARE_LOAD_ERROR, GetFirmwareLoadError());
         }
 
         /// <summary>
@@ -760,31 +757,31 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         public void UpdateFirmwareUpgradeInProgress(ushort isActive)
         {
             SetFirmwareUpgradeInProgress(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_FIRMWARE_UPGRADE_IN_PROGRESS, GetFirmwareUpgradeInProgress());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_FIRMWARE_UPGRADE_IN_PROGRESS, GetFirmwareUpgradeInProgress());
         }
 
         public void UpdateMotorDriverOvercurrent(ushort isActive)
         {
             SetMotorDriverOvercurrent(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_DRIVER_OVERCURRENT, GetMotorDriverOvercurrent());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_DRIVER_OVERCURRENT, GetMotorDriverOvercurrent());
         }
 
         public void UpdateMotorDriverOvertemperature(ushort isActive)
         {
             SetMotorDriverOvertemperature(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_DRIVER_OVERTEMPERATURE, GetMotorDriverOvertemperature());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_DRIVER_OVERTEMPERATURE, GetMotorDriverOvertemperature());
         }
 
         public void UpdateMotorDriverUndervoltage(ushort isActive)
         {
             SetMotorDriverUndervoltage(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_DRIVER_UNDERVOLTAGE, GetMotorDriverUndervoltage());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_DRIVER_UNDERVOLTAGE, GetMotorDriverUndervoltage());
         }
 
         public void UpdateMotorDriverOvervoltage(ushort isActive)
         {
             SetMotorDriverOvervoltage(isActive == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_DRIVER_OVERVOLTAGE, GetMotorDriverOvervoltage());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_MOTOR_DRIVER_OVERVOLTAGE, GetMotorDriverOvervoltage());
         }
 
         /// <summary>
@@ -811,7 +808,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         public void UpdateIsIdentifying(ushort isIdentifying)
         {
             SetIsIdentifying(isIdentifying == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_IDENTIFYING, GetIsIdentifying());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_IDENTIFYING, GetIsIdentifying());
         }
 
         /// <summary>
@@ -819,8 +816,8 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// </summary>
         public void UpdateRebootStatus(ushort status)
         {
-            SetRebootStatus((uint)status);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_REBOOT_STATUS, GetRebootStatus());
+            SetRebootStatus(status);
+            SendIntegerValue(Modes.MODE_COMMAND.MODE_SEND_REBOOT_STATUS, GetRebootStatus());
         }
 
         /// <summary>
@@ -829,25 +826,23 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         public void UpdateRebootRequired(ushort isRequired)
         {
             SetRebootRequired(isRequired == 1);
-            SendBinaryState((Message_Constants.ShadeConstants)Modes.MODE_COMMAND.MODE_SEND_IS_REBOOT_REQUIRED, GetRebootRequired());
+            SendBinaryState(Modes.MODE_COMMAND.MODE_SEND_IS_REBOOT_REQUIRED, GetRebootRequired());
         }
         #endregion
         #region V2 Endpoint Code
 
         /// <summary>
-        /// Boolean values go out through SendBinaryState, with the signal id converted back to
-        /// uint.
+        /// Boolean values go out through SendBinaryState, under the signal id's number.
         /// </summary>
-        private void SendBinaryState(Message_Constants.ShadeConstants signalId, bool value)
+        private void SendBinaryState(Modes.MODE_COMMAND signalId, bool value)
         {
             ultaCcd.Endpoints.Manager().SendBinaryState(InstanceId, UniqueId, (uint)signalId, value);
         }
 
         /// <summary>
-        /// This overload sends through SendIntegerValue. Which overload an Update method reaches
-        /// depends only on the static type of its value argument, bool or uint.
+        /// Numbers go out through SendIntegerValue, under the signal id's number.
         /// </summary>
-        private void SendBinaryState(Message_Constants.ShadeConstants signalId, uint value)
+        private void SendIntegerValue(Modes.MODE_COMMAND signalId, uint value)
         {
             ultaCcd.Endpoints.Manager().SendIntegerValue(InstanceId, UniqueId, (uint)signalId, value);
         }
@@ -913,11 +908,11 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         /// <summary>
         /// Keeps only the low 16 bits, so 65537 arrives as 1.
         /// </summary>
-        private void SafeInvokeInteger(SPlusIntegerDelegate f, uint R)
+        private void SafeInvokeInteger(SPlusIntegerDelegate callback, uint value)
         {
-            if (f != null)
+            if (callback != null)
             {
-                f((ushort)R);
+                callback((ushort)value);
             }
         }
 
