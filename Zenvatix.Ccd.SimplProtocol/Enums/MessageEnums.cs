@@ -20,10 +20,3 @@ namespace Zenvatix.Ccd.SimplProtocol.Enums
 	{
 	}
 }
-
-/*
- * Three messages import this namespace and use nothing from it.
- */
-namespace Zenvatix.Ccd.SimplProtocol.Helpers
-{
-}

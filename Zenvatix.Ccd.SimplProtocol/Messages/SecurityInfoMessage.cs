@@ -12,7 +12,6 @@ using System.Linq;
 using Zenvatix.Ccd.SimplProtocol;
 using Zenvatix.ProtobufLight;
 using Zenvatix.Ccd.SimplProtocol.Enums;
-using Zenvatix.Ccd.SimplProtocol.Helpers;
 
 namespace Zenvatix.Ccd.SimplProtocol.Messages
 { 
@@ -23,8 +22,7 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 	public class SecurityInfoMessage : MessageBase
 	{
 		/// <summary>
-		/// Values are the wire field numbers. CalculateSize and WriteTo repeat them as literals, so
-		/// a renumbered member has to change in all three places.
+		/// Values are the wire field numbers that CalculateSize, MergeFrom and WriteTo use.
 		/// </summary>
 		private enum SecurityInfoField
 		{
@@ -136,45 +134,45 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 		{
 			var size = 0;
 			
-			size += UInt32Size(2, SecurityId, true);
-			size += BoolSize(11, KeypadPresent, true);
-			size += StringSize(12, LeftExtraKeyLabel, true);
-			size += StringSize(13, RightExtraKeyLabel, true);
-			size += EnumSize(14, ArrowKeySetup, true);
+			size += UInt32Size((int)SecurityInfoField.SecurityId, SecurityId, true);
+			size += BoolSize((int)SecurityInfoField.KeypadPresent, KeypadPresent, true);
+			size += StringSize((int)SecurityInfoField.LeftExtraKeyLabel, LeftExtraKeyLabel, true);
+			size += StringSize((int)SecurityInfoField.RightExtraKeyLabel, RightExtraKeyLabel, true);
+			size += EnumSize((int)SecurityInfoField.ArrowKeyType, ArrowKeySetup, true);
 
 			foreach (var area in this.Areas)
 			{
-				size += MessageSize(3, area, true);
+				size += MessageSize((int)SecurityInfoField.Areas, area, true);
 			}
 
 			foreach (var buttonLabel in this.ButtonLabels)
 			{
-				size += StringSize(4, buttonLabel, true);
+				size += StringSize((int)SecurityInfoField.ButtonLabels, buttonLabel, true);
 			}
 			
 			foreach (var label in this.LedLabels)
 			{
-				size += StringSize(6, label, true);
+				size += StringSize((int)SecurityInfoField.LedLabels, label, true);
 			}
 
 			foreach (var buttonIcon in this.ButtonIcons)
 			{
-				size += Int32Size(5, buttonIcon, true);
+				size += Int32Size((int)SecurityInfoField.ButtonIcons, buttonIcon, true);
 			}
 			
 			foreach (var colour in this.LedColours)
 			{
-				size += Int32Size(7, colour, true);
+				size += Int32Size((int)SecurityInfoField.LedColours, colour, true);
 			}
 
 			foreach (var command in this.CommandList)
 			{
-				size += UInt32Size(10, command, true);
+				size += UInt32Size((int)SecurityInfoField.Commands, command, true);
 			}
 			
 			foreach (var alphaKey in this.AlphaKeys)
 			{
-				size += StringSize(9, alphaKey, true);
+				size += StringSize((int)SecurityInfoField.AlphaKeys, alphaKey, true);
 			}
 
 			return size;
@@ -250,45 +248,45 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 		/// </summary>
 		public override void WriteTo(ProtobufOutput output)
 		{
-			WriteUInt32(output, 2, SecurityId, true);
-			WriteBool(output, 11, KeypadPresent, true);
-			WriteString(output, 12, LeftExtraKeyLabel, true);
-			WriteString(output, 13, RightExtraKeyLabel, true);
-			WriteEnum(output, 14, ArrowKeySetup, true);
+			WriteUInt32(output, (int)SecurityInfoField.SecurityId, SecurityId, true);
+			WriteBool(output, (int)SecurityInfoField.KeypadPresent, KeypadPresent, true);
+			WriteString(output, (int)SecurityInfoField.LeftExtraKeyLabel, LeftExtraKeyLabel, true);
+			WriteString(output, (int)SecurityInfoField.RightExtraKeyLabel, RightExtraKeyLabel, true);
+			WriteEnum(output, (int)SecurityInfoField.ArrowKeyType, ArrowKeySetup, true);
 			
 			foreach (var area in Areas)
 			{
-				WriteMessage(output, 3, area, true);
+				WriteMessage(output, (int)SecurityInfoField.Areas, area, true);
 			}
 
 			foreach (var label in ButtonLabels)
 			{	
-				WriteString(output, 4, label, true);
+				WriteString(output, (int)SecurityInfoField.ButtonLabels, label, true);
 			}		
 
 			foreach (var label in LedLabels)
 			{	
-				WriteString(output, 6, label, true);
+				WriteString(output, (int)SecurityInfoField.LedLabels, label, true);
 			}		
 
 			foreach (var icon in ButtonIcons)
 			{
-				WriteInt32(output, 5, icon, true);
+				WriteInt32(output, (int)SecurityInfoField.ButtonIcons, icon, true);
 			}		
 
 			foreach (var colour in this.LedColours)
 			{
-				WriteInt32(output, 7, colour, true);
+				WriteInt32(output, (int)SecurityInfoField.LedColours, colour, true);
 			}
 			
 			foreach (var command in CommandList)
 			{	
-				WriteUInt32(output, 10, command, true);
+				WriteUInt32(output, (int)SecurityInfoField.Commands, command, true);
 			}
 
 			foreach (var alphaKey in AlphaKeys)
 			{
-				WriteString(output, 9, alphaKey, true);
+				WriteString(output, (int)SecurityInfoField.AlphaKeys, alphaKey, true);
 			}
 		}
 	}

@@ -11,7 +11,6 @@ using System.Linq;
 using Zenvatix.Ccd.SimplProtocol;
 using Zenvatix.ProtobufLight;
 using Zenvatix.Ccd.SimplProtocol.Enums;
-using Zenvatix.Ccd.SimplProtocol.Helpers;
 
 namespace Zenvatix.Ccd.SimplProtocol.Messages
 { 
@@ -106,15 +105,15 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 		{
 			var size = 0;
 			
-			size += UInt32Size(1, Type);
-			size += UInt32Size(2, MovementDirection);
-			size += UInt32Size(3, PositionStep);
-			size += BoolSize(4, SupportsTiltAtAnyPosition);
-			size += UInt32Size(5, TiltPositionStep);
-			size += UInt32Size(6, TiltAmountStep);
-			size += UInt32Size(7, FullyOpenTiltAmount);
-			size += BoolSize(21, SupportsTilt);
-			size += BoolSize(22, SupportsReboot);
+			size += UInt32Size((int)ShadeInfoField.Type, Type);
+			size += UInt32Size((int)ShadeInfoField.MovementDirection, MovementDirection);
+			size += UInt32Size((int)ShadeInfoField.PositionStep, PositionStep);
+			size += BoolSize((int)ShadeInfoField.SupportsTiltAnyPosition, SupportsTiltAtAnyPosition);
+			size += UInt32Size((int)ShadeInfoField.TiltPositionStep, TiltPositionStep);
+			size += UInt32Size((int)ShadeInfoField.TiltAmountStep, TiltAmountStep);
+			size += UInt32Size((int)ShadeInfoField.FullyOpenTiltAmount, FullyOpenTiltAmount);
+			size += BoolSize((int)ShadeInfoField.SupportsTilt, SupportsTilt);
+			size += BoolSize((int)ShadeInfoField.SupportsReboot, SupportsReboot);
 
 			return size;
 		}
@@ -170,15 +169,15 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 		/// </summary>
 		public override void WriteTo(ProtobufOutput output)
 		{
-			WriteUInt32(output, 1, Type);
-			WriteUInt32(output, 2, MovementDirection);
-			WriteUInt32(output, 3, PositionStep);
-			WriteBool(output, 4, SupportsTiltAtAnyPosition);
-			WriteUInt32(output, 5, TiltPositionStep);
-			WriteUInt32(output, 6, TiltAmountStep);
-			WriteUInt32(output, 7, FullyOpenTiltAmount);
-			WriteBool(output, 21, SupportsTilt);
-			WriteBool(output, 22, SupportsReboot);
+			WriteUInt32(output, (int)ShadeInfoField.Type, Type);
+			WriteUInt32(output, (int)ShadeInfoField.MovementDirection, MovementDirection);
+			WriteUInt32(output, (int)ShadeInfoField.PositionStep, PositionStep);
+			WriteBool(output, (int)ShadeInfoField.SupportsTiltAnyPosition, SupportsTiltAtAnyPosition);
+			WriteUInt32(output, (int)ShadeInfoField.TiltPositionStep, TiltPositionStep);
+			WriteUInt32(output, (int)ShadeInfoField.TiltAmountStep, TiltAmountStep);
+			WriteUInt32(output, (int)ShadeInfoField.FullyOpenTiltAmount, FullyOpenTiltAmount);
+			WriteBool(output, (int)ShadeInfoField.SupportsTilt, SupportsTilt);
+			WriteBool(output, (int)ShadeInfoField.SupportsReboot, SupportsReboot);
 		}
 	}
 }

@@ -48,7 +48,7 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 			
 			foreach (var feature in this.SupportedFeatures)
 			{
-				size += Int32Size(1, feature, true);
+				size += Int32Size((int)SourceField.Features, feature, true);
 			}
 
 			return size;
@@ -81,7 +81,7 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 		{
 			foreach (int supportedFeature in this.SupportedFeatures)
 			{
-				WriteInt32(output, 1, supportedFeature, true);
+				WriteInt32(output, (int)SourceField.Features, supportedFeature, true);
 			}
 		}
 	}

@@ -38,11 +38,11 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 		{
 			var size = 0;
 
-			size += UInt32Size(1, UniqueId);
-			size += UInt32Size(2, StringIndex);
+			size += UInt32Size((int)StringValueField.UniqueId, UniqueId);
+			size += UInt32Size((int)StringValueField.StringIndex, StringIndex);
 			// Only the string call passes true; the two id sizes use the shorter overload,
 			// matching WriteTo.
-			size += StringSize(3, StringValue, true);
+			size += StringSize((int)StringValueField.StringValue, StringValue, true);
 
 			return size;
 		}
@@ -75,9 +75,9 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 
 		public override void WriteTo(ProtobufOutput output)
 		{
-			WriteUInt32(output, 1, UniqueId);
-			WriteUInt32(output, 2, StringIndex);
-			WriteString(output, 3, StringValue, true);
+			WriteUInt32(output, (int)StringValueField.UniqueId, UniqueId);
+			WriteUInt32(output, (int)StringValueField.StringIndex, StringIndex);
+			WriteString(output, (int)StringValueField.StringValue, StringValue, true);
 		}
 
 		/// <summary>

@@ -9,23 +9,21 @@
 using System.Collections.Generic;
 using Zenvatix.ProtobufLight;
 using Zenvatix.Ccd.SimplProtocol.Enums;
-using Zenvatix.Ccd.SimplProtocol.Helpers;
 
 namespace Zenvatix.Ccd.SimplProtocol.Messages
 {
 	public class TstatInfoMessage : MessageBase
 	{
 		/// <summary>
-		/// These are the wire field numbers. ClimateUnitLabel (1) is the number Title is sent
-		/// under. Numbers 8 and 15 have no member, so fields with those numbers are skipped on
-		/// read.
+		/// These are the wire field numbers. Numbers 8 and 15 have no member, so fields with those
+		/// numbers are skipped on read.
 		/// </summary>
 		private enum TstatInfoField
 		{
-			ClimateUnitLabel = 1,
+			Title = 1,
 			ClimateHeader = 2,
 			FloorHeatingHeader = 3,
-			HumidityHader = 4,
+			HumidityHeader = 4,
 			ClimateUnits = 5,
 			RangeLowerBounds = 6,
 			RangeUpperBounds = 7,
@@ -121,33 +119,33 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 		{
 			var size = 0;
 
-			size += StringSize(1, Title, true);
-			size += StringSize(2, ClimateHeader, true);
-			size += StringSize(3, FloorHeatingHeader, true);
-			size += StringSize(4, HumidityHeader, true);
-			size += EnumSize(9, ClimateSupportedModes, true);
-			size += EnumSize(11, ClimateSupportedFans, true);
-			size += EnumSize(13, ClimateSupportedSchedules, true);
-			size += StringSize(5, ClimateUnits, true);
-			size += Int32Size(6, RangeLowerBounds, true);
-			size += Int32Size(7, RangeUpperBounds, true);
-			size += StringSize(16, ClimateBoostLabel, true);
-			size += Int32Size(17, TileLocation, true);
-			size += Int32Size(18, StepSizeX10, true);
+			size += StringSize((int)TstatInfoField.Title, Title, true);
+			size += StringSize((int)TstatInfoField.ClimateHeader, ClimateHeader, true);
+			size += StringSize((int)TstatInfoField.FloorHeatingHeader, FloorHeatingHeader, true);
+			size += StringSize((int)TstatInfoField.HumidityHeader, HumidityHeader, true);
+			size += EnumSize((int)TstatInfoField.ClimateSupportedModes, ClimateSupportedModes, true);
+			size += EnumSize((int)TstatInfoField.ClimateSupportedFans, ClimateSupportedFans, true);
+			size += EnumSize((int)TstatInfoField.ClimateSupportedSchedules, ClimateSupportedSchedules, true);
+			size += StringSize((int)TstatInfoField.ClimateUnits, ClimateUnits, true);
+			size += Int32Size((int)TstatInfoField.RangeLowerBounds, RangeLowerBounds, true);
+			size += Int32Size((int)TstatInfoField.RangeUpperBounds, RangeUpperBounds, true);
+			size += StringSize((int)TstatInfoField.BoostLabel, ClimateBoostLabel, true);
+			size += Int32Size((int)TstatInfoField.TileLocation, TileLocation, true);
+			size += Int32Size((int)TstatInfoField.StepSize, StepSizeX10, true);
 
 			foreach (var mode in ClimateModeLabels)
 			{
-				size += StringSize(10, mode, true);
+				size += StringSize((int)TstatInfoField.ClimateModeLabels, mode, true);
 			}
 
 			foreach (var fan in ClimateFanLabels)
 			{
-				size += StringSize(12, fan, true);
+				size += StringSize((int)TstatInfoField.ClimateFanLabels, fan, true);
 			}
 
 			foreach (var schedule in ClimateScheduleLabels)
 			{
-				size += StringSize(14, schedule, true);
+				size += StringSize((int)TstatInfoField.ClimateScheduleLabels, schedule, true);
 			}
 
 			return size;
@@ -165,9 +163,7 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 			{
 				switch ((TstatInfoField)field)
 				{
-					// Field 1 fills Title, the same property that CalculateSize and WriteTo send
-					// as field 1.
-					case TstatInfoField.ClimateUnitLabel:
+					case TstatInfoField.Title:
 						Title = input.ReadString();
 						break;
 					case TstatInfoField.ClimateHeader:
@@ -176,7 +172,7 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 					case TstatInfoField.FloorHeatingHeader:
 						FloorHeatingHeader = input.ReadString();
 						break;
-					case TstatInfoField.HumidityHader:
+					case TstatInfoField.HumidityHeader:
 						HumidityHeader = input.ReadString();
 						break;
 					case TstatInfoField.ClimateUnits:
@@ -235,35 +231,35 @@ namespace Zenvatix.Ccd.SimplProtocol.Messages
 		/// </summary>
 		public override void WriteTo(ProtobufOutput output)
 		{
-			WriteString(output, 1, Title, true);
-			WriteString(output, 2, ClimateHeader, true);
-			WriteString(output, 3, FloorHeatingHeader, true);
-			WriteString(output, 4, HumidityHeader, true);
-			WriteString(output, 5, ClimateUnits, true);
-			WriteInt32(output, 6, RangeLowerBounds, true);
-			WriteInt32(output, 7, RangeUpperBounds, true);
-			WriteEnum(output, 9, ClimateSupportedModes, true);
-			WriteEnum(output, 11, ClimateSupportedFans, true);
-			WriteEnum(output, 13, ClimateSupportedSchedules, true);
-			WriteInt32(output, 17, TileLocation, true);
-			WriteString(output, 16, ClimateBoostLabel, true);
-			WriteInt32(output, 18, StepSizeX10, true);
+			WriteString(output, (int)TstatInfoField.Title, Title, true);
+			WriteString(output, (int)TstatInfoField.ClimateHeader, ClimateHeader, true);
+			WriteString(output, (int)TstatInfoField.FloorHeatingHeader, FloorHeatingHeader, true);
+			WriteString(output, (int)TstatInfoField.HumidityHeader, HumidityHeader, true);
+			WriteString(output, (int)TstatInfoField.ClimateUnits, ClimateUnits, true);
+			WriteInt32(output, (int)TstatInfoField.RangeLowerBounds, RangeLowerBounds, true);
+			WriteInt32(output, (int)TstatInfoField.RangeUpperBounds, RangeUpperBounds, true);
+			WriteEnum(output, (int)TstatInfoField.ClimateSupportedModes, ClimateSupportedModes, true);
+			WriteEnum(output, (int)TstatInfoField.ClimateSupportedFans, ClimateSupportedFans, true);
+			WriteEnum(output, (int)TstatInfoField.ClimateSupportedSchedules, ClimateSupportedSchedules, true);
+			WriteInt32(output, (int)TstatInfoField.TileLocation, TileLocation, true);
+			WriteString(output, (int)TstatInfoField.BoostLabel, ClimateBoostLabel, true);
+			WriteInt32(output, (int)TstatInfoField.StepSize, StepSizeX10, true);
 
 			// Each label list is written as one string per entry in list order, under fields 10,
 			// 12 and 14.
 			foreach (var mode in ClimateModeLabels)
 			{
-				WriteString(output, 10, mode, true);
+				WriteString(output, (int)TstatInfoField.ClimateModeLabels, mode, true);
 			}
 
 			foreach (var fan in ClimateFanLabels)
 			{
-				WriteString(output, 12, fan, true);
+				WriteString(output, (int)TstatInfoField.ClimateFanLabels, fan, true);
 			}
 
 			foreach (var schedule in ClimateScheduleLabels)
 			{
-				WriteString(output, 14, schedule, true);
+				WriteString(output, (int)TstatInfoField.ClimateScheduleLabels, schedule, true);
 			}
 		}
 	}
