@@ -94,38 +94,38 @@ void TryRun(string text, Action action)
 void Run(string command)
 {
     string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-    uint N(int i) => uint.Parse(words[i]);
+    uint Number(int i) => uint.Parse(words[i]);
     ushort Id() => ushort.Parse(words[1]);
     switch (words.Length == 0 ? string.Empty : words[0])
     {
         case "":
             break;
         case "d":
-            module.m_DigitalInputList[N(1)].Set(Bit(words[2]));
+            module.m_DigitalInputList[Number(1)].Set(Bit(words[2]));
             break;
         case "a":
-            module.m_AnalogInputList[N(1)].Set(ushort.Parse(words[2]));
+            module.m_AnalogInputList[Number(1)].Set(ushort.Parse(words[2]));
             break;
         case "r":
-            module.m_AnalogInputList[N(1)].Ramp(ushort.Parse(words[2]), N(3));
+            module.m_AnalogInputList[Number(1)].Ramp(ushort.Parse(words[2]), Number(3));
             break;
         case "s":
-            module.m_StringInputList[N(1)].Set(command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries)[2]);
+            module.m_StringInputList[Number(1)].Set(command.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries)[2]);
             break;
         case "action":
-            manager.UpdateActionTrigger(Id(), N(2));
+            manager.UpdateActionTrigger(Id(), Number(2));
             break;
         case "integer":
-            manager.UpdateIntegerValue(Id(), N(2), N(3));
+            manager.UpdateIntegerValue(Id(), Number(2), Number(3));
             break;
         case "binary":
-            manager.UpdateBinaryState(Id(), N(2), Bit(words[3]));
+            manager.UpdateBinaryState(Id(), Number(2), Bit(words[3]));
             break;
         case "indexed":
-            manager.UpdateIndexedIntegerValue(Id(), N(2), N(3), N(4));
+            manager.UpdateIndexedIntegerValue(Id(), Number(2), Number(3), Number(4));
             break;
         case "string":
-            manager.UpdateStringValue(Id(), N(2), command.Split(' ', 4, StringSplitOptions.RemoveEmptyEntries)[3]);
+            manager.UpdateStringValue(Id(), Number(2), command.Split(' ', 4, StringSplitOptions.RemoveEmptyEntries)[3]);
             break;
         case "scene" when words[2] == "on":
             scenes[words[1]].SetAsActivated();

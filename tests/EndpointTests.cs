@@ -1,6 +1,6 @@
 /*
- * Part 002: endpoints called as SIMPL+ modules call them, with the core stand-in as the link. The
- * manager and orphanage are one a process: tests run one at a time, each with its own UniqueIds.
+ * Endpoints called as SIMPL+ modules call them, with the core stand-in as the link. The manager
+ * and orphanage are one a process: tests run one at a time, each with its own UniqueIds.
  */
 using System;
 using System.Collections.Generic;

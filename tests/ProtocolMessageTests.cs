@@ -1,5 +1,5 @@
 /*
- * Part 001: each message, encoded with ProtobufOutput and decoded with ProtobufInput, gives its
+ * Each protocol message, encoded with ProtobufOutput and decoded with ProtobufInput, gives its
  * fields back; CalculateSize equals the bytes written; unknown fields are skipped.
  */
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 /*
- * Part 003: the SIMPL+ shade module as the runtime's stand-in runs it, with the home core's
+ * The SIMPL+ shade module as the runtime's stand-in runs it, with the home core's
  * stand-in as the endpoint manager's link. Start-up also checks that the shade's Set methods
  * reach the core as a ShadeInfoMessage.
  */

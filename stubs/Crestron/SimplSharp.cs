@@ -63,7 +63,7 @@ namespace Crestron.SimplSharp
     }
 
     /// <summary>
-    /// A critical section; part 003 only creates one.
+    /// A critical section; the shade module only creates one.
     /// </summary>
     public class CCriticalSection
     {
@@ -73,7 +73,8 @@ namespace Crestron.SimplSharp
 namespace Crestron.SimplSharp.CrestronIO
 {
     /// <summary>
-    /// Part 003 imports this namespace; another assembly can only import one that holds a type.
+    /// The shade module imports this namespace; another assembly can only import one that holds a
+    /// type.
     /// </summary>
     internal static class NamespaceHolder
     {
