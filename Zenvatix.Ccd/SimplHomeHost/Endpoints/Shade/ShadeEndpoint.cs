@@ -163,7 +163,7 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         {
             return new ShadeInfoMessage
             {
-                Type = GetType(),
+                Type = GetShadeType(),
                 MovementDirection = GetMovementDirection(),
                 PositionStep = GetPositionStep(),
                 SupportsTilt = GetSupportsTilt(),
@@ -363,10 +363,9 @@ namespace Zenvatix.Ccd.SimplHomeHost.Endpoints.Shade
         }
 
         /// <summary>
-        /// Returns the stored type value as a uint. Because the name matches object.GetType, a call
-        /// on a ShadeEndpoint-typed reference reaches this method.
+        /// Returns the stored shade type value as a uint.
         /// </summary>
-        internal uint GetType()
+        internal uint GetShadeType()
         {
             return type;
         }
